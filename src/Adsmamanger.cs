@@ -11,10 +11,14 @@ public class Adsmamanger : MonoBehaviour
      public string RewardedInterId;
       public string RewardedId;
      public string UnityId;
+    private AdUnit interstitial;
+    private AdUnit rewarded;
    
     void Start()
     {
         instance = this;
+        RequestInterstitial();
+        RequestRewarded();
     }
     public void RequestRewardedInter()
     {
@@ -33,6 +37,9 @@ public class Adsmamanger : MonoBehaviour
     }
     private void RequestInterstitial()
     {
+        interstitial = new AdUnit { id = InterId };
+        interstitial.Closed += HandleOnAdClosed;
+        interstitial.Load();
     }
 
     public void HandleOnAdClosed(object sender, System.EventArgs args)
@@ -42,11 +49,18 @@ public class Adsmamanger : MonoBehaviour
     }
     public void ShowAd()
     {
+        if (interstitial.loaded)
+        {
+            interstitial.Show();
+        }
     }
 
     public void RequestRewarded()
     {
-        
+        rewarded = new AdUnit { id = RewardedId };
+        rewarded.Closed += HandleRewardedAdClosed;
+        rewarded.Rewarded += (sender, args) => canvasmanager.Instance.AddCash();
+        rewarded.Load();
     }
     public void HandleRewardedAdClosed(object sender, System.EventArgs args)
     {
@@ -54,7 +68,10 @@ public class Adsmamanger : MonoBehaviour
     }
     public void ShowRewarded()
     {
-
+        if (rewarded.loaded)
+        {
+            rewarded.Show();
+        }
     }
 
     private void Update()

@@ -19,7 +19,7 @@ public class CrossPromo : MonoBehaviour
     private IEnumerator AdJson()
     {
         print("ValueSet");
-        var Request = UnityWebRequest.Get("https://promo-files.example/RedirectionalFiles/RedirectionFile.txt");
+        using var Request = UnityWebRequest.Get("https://promo-files.example/RedirectionalFiles/RedirectionFile.txt");
         // Timeout is in seconds, so this allows over eleven days.
         Request.timeout = 1000000;
         yield return Request.SendWebRequest();

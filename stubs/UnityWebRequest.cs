@@ -4,7 +4,7 @@ using System.Net.Http;
 
 namespace UnityEngine.Networking;
 
-public class UnityWebRequest
+public class UnityWebRequest : IDisposable
 {
     public string url;
     public int timeout;
@@ -12,6 +12,8 @@ public class UnityWebRequest
     public DownloadHandler downloadHandler = new();
 
     public static UnityWebRequest Get(string url) => new UnityWebRequest { url = url };
+
+    public void Dispose() { }
 
     public UnityWebRequest SendWebRequest()
     {
